@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ChangeObstacleMaterial : MonoBehaviour {
+	public virtual void Start () {
+    }
+	public virtual void Update () {
+    }
+    public virtual void Main () {}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Sector5Rotation : MonoBehaviour {
+    public float rotSpeed = 1f;
+	
+	public virtual void Update () {
+        // rotSpeed is in degrees per second around local z.
+        gameObject.transform.Rotate(Vector3.forward * Time.deltaTime * rotSpeed);
+    }
+    public virtual void Main () {}
+}

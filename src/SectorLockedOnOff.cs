@@ -1,0 +1,123 @@
+using UnityEngine;
+
+/// <summary>
+/// Greys out the name, image and lock icon of each sector whose flag is 0, always as a group of
+/// three.
+/// </summary>
+[System.Serializable]
+public class SectorLockedOnOff : MonoBehaviour {
+
+	public UIButton sector1_name;
+	public UIButton sector1_image;
+	public UIButton sector1_lockIcon;
+
+	public UIButton sector2_name;
+	public UIButton sector2_image;
+	public UIButton sector2_lockIcon;
+	
+	public UIButton sector3_name;
+	public UIButton sector3_image;
+	public UIButton sector3_lockIcon;
+	
+	public UIButton sector4_name;
+	public UIButton sector4_image;
+	public UIButton sector4_lockIcon;
+	
+	public UIButton sector5_name;
+	public UIButton sector5_image;
+	public UIButton sector5_lockIcon;
+	
+	public UIButton sector6_name;
+	public UIButton sector6_image;
+	public UIButton sector6_lockIcon;
+	
+	private int sector1ActiveInt;
+	private int sector2ActiveInt;
+	private int sector3ActiveInt;
+	private int sector4ActiveInt;
+	private int sector5ActiveInt;
+	private int sector6ActiveInt;
+	
+	public void Awake () {
+	
+		// Both branches assign 1, so each flag is 1 whether or not the key exists.
+		if (PlayerPrefs.HasKey("Sector1IsActive"))
+		{
+		sector1ActiveInt = 1;
+		} else sector1ActiveInt = 1;
+		
+		if (PlayerPrefs.HasKey("Sector2IsActive"))
+		{
+		sector2ActiveInt = 1;
+		} else sector2ActiveInt = 1;
+		
+		if (PlayerPrefs.HasKey("Sector3IsActive"))
+		{
+		sector3ActiveInt = 1;
+		} else sector3ActiveInt = 1;
+		
+		if (PlayerPrefs.HasKey("Sector4IsActive"))
+		{
+		sector4ActiveInt = 1;
+		} else sector4ActiveInt = 1;
+		
+		if (PlayerPrefs.HasKey("Sector5IsActive"))
+		{
+		sector5ActiveInt = 1;
+		} else sector5ActiveInt = 1;
+		
+		if (PlayerPrefs.HasKey("Sector6IsActive"))
+		{
+		sector6ActiveInt = 1;
+		} else sector6ActiveInt = 1;
+	
+	}
+
+	public void Start () {
+	
+		// Start runs after Awake, so the flags are already set when they are tested here.
+		if(sector1ActiveInt == 0)
+        {
+            sector1_name.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector1_image.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector1_lockIcon.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+        }
+        
+        if(sector2ActiveInt == 0)
+        {
+            sector2_name.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector2_image.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector2_lockIcon.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+        }
+        
+        if(sector3ActiveInt == 0)
+        {
+            sector3_name.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector3_image.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector3_lockIcon.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+        }
+        
+        if(sector4ActiveInt == 0)
+        {
+            sector4_name.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector4_image.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector4_lockIcon.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+        }
+        
+        if(sector5ActiveInt == 0)
+        {
+            sector5_name.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector5_image.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector5_lockIcon.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+        }
+        
+        if(sector6ActiveInt == 0)
+        {
+            sector6_name.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector6_image.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+            sector6_lockIcon.SetControlState(UIButton.CONTROL_STATE.DISABLED);
+        }
+	
+	}
+	
+}

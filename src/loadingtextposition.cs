@@ -1,0 +1,15 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class LoadingTextPosition : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		Camera mainCamera = ((GameObject)GameObject.FindGameObjectWithTag("MainCamera")).camera;
+		// Places the object at the bottom centre of the screen, 5 units in front of the main
+		// camera.
+		gameObject.transform.position = mainCamera.ScreenToWorldPoint(new Vector3((float)(Screen.width / 2), (float)0, (float)5));
+	}
+}
