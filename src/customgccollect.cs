@@ -7,7 +7,7 @@ using UnityEngine;
 [Serializable]
 public class CustomGCCollect : MonoBehaviour
 {
-	public virtual void Main()
+	public virtual void Update()
 	{
 		if ( Time.frameCount % 30 == 0 )
 		{
