@@ -36,9 +36,8 @@ public class EndOfLevelSoundFade : MonoBehaviour
 				yield return new WaitForSeconds(0.1f);
 				i--;
 			}
-			// The final step leaves a tenth of the starting volume, and this clears any value
-			// below 0.1.
-			if ( sceneThemeSFX.volume < 0.1f )
+			// The final step leaves a tenth of the starting volume, at most 0.1, and this clears it.
+			if ( sceneThemeSFX.volume <= 0.1f )
 			{
 				sceneThemeSFX.volume = ( ( float )0 );
 			}
