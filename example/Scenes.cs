@@ -161,6 +161,7 @@ public static class Scenes
 		runner.cacheInGameAd = cacheAd;
 		runner.adMobBanner = banner;
 		Wire(runner);
+		runner.counterSFX.loop = true;
 		Wire(pivot.AddComponent<CharacterSoundFX>());
 		pivot.AddComponent<CameraFinish>().kamera = camera;
 		ChangeCharacterMaterial look = character.AddComponent<ChangeCharacterMaterial>();

@@ -35,7 +35,7 @@ namespace UnityEngine
 			pendingLevel = null; SceneBuilder = null; QuitRequested = false;
 			Time.Reset(); Input.Clear(); PlayerPrefs.DeleteAll(); Screen.SetResolution(640, 960, true);
 			Application.loadedLevelName = ""; Physics.gravity = new Vector3(0, -9.81f, 0); RenderSettings.fog = false;
-			QualitySettings.SetQualityLevel(0); LightmapSettings.lightProbes = null; GUI.color = Color.white; Random.seed = 0;
+			QualitySettings.SetQualityLevel(0); LightmapSettings.lightProbes = null; GUI.color = Color.white; GUI.depth = 0; Random.seed = 0;
 		}
 
 		/// <summary>Loads the first scene at once.</summary>

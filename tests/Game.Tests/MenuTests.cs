@@ -274,6 +274,6 @@ public class MenuTests : EngineTest
 		Open("Loading");
 		Host.Step(1f / 60);
 		Assert.Equal(Go("Main Camera").camera.ScreenToWorldPoint(new Vector3(width / 2, 0, 5)).x, Go("LoadingText").transform.position.x);
-		Assert.Equal(-100f, Go("LoadingText").transform.position.y, 3);
+		Assert.Equal(-cameraSize, Go("LoadingText").transform.position.y, 3);
 	}
 }
