@@ -2,7 +2,7 @@
 using UnityEngine;
 using Xunit;
 
-public class LevelTests : EngineTest
+public class LevelTestsBase : EngineTest
 {
 	protected static GP_CharacterController Level(int n = 1)
 	{
@@ -16,6 +16,10 @@ public class LevelTests : EngineTest
 		Host.Trigger(message, runner.gameObject, thing);
 		return thing;
 	}
+}
+
+public class LevelTests : LevelTestsBase
+{
 	static bool In(UIPanel p) { return p.transform.position.y == 0; }
 	static bool Out(UIPanel p) { return p.transform.position.y == Scenes.PanelRestY; }
 	static void Escape() { Host.PressKey(KeyCode.Escape); Host.Step(1f / 60); }
