@@ -124,7 +124,6 @@ namespace UnityEngine
 		public GUIText guiText { get { return go.guiText; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Animation animation { get { return go.animation; } }
-		public AudioSource audio { get { return go.audio; } }
 
 		internal virtual void Tick(float scaled, float unscaled) {}
 		internal override Object Copy()

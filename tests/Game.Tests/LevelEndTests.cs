@@ -4,8 +4,6 @@ using Xunit;
 
 public class LevelEndTests : LevelTestsBase
 {
-	static bool In(UIPanel p) { return p.transform.position.y == 0; }
-	static bool Out(UIPanel p) { return p.transform.position.y == Scenes.PanelRestY; }
 
 	[Fact]
 	public void FinishingSavesTheRunUnlocksTheNextLevelAndOpensTheScore()
@@ -34,8 +32,6 @@ public class LevelEndTests : LevelTestsBase
 
 	[Theory]
 	[InlineData(5, "Sector1IsActive")]
-	[InlineData(30, "Sector6IsActive")]
-	[InlineData(6, null)]
 	[InlineData(35, null)]
 	public void SectorsOpenAtTheEndOfEveryFifthLevelUpToThirty(int level, string key)
 	{

@@ -20,9 +20,6 @@ public class LevelTestsBase : EngineTest
 
 public class LevelTests : LevelTestsBase
 {
-	static bool In(UIPanel p) { return p.transform.position.y == 0; }
-	static bool Out(UIPanel p) { return p.transform.position.y == Scenes.PanelRestY; }
-	static void Escape() { Host.PressKey(KeyCode.Escape); Host.Step(1f / 60); }
 	static float Z(GP_CharacterController r) { return r.transform.position.z; }
 
 	[Fact]
@@ -441,13 +438,13 @@ public class LevelTests : LevelTestsBase
 	{
 		SoundTrigger zone = Make<SoundTrigger>(c => c.gameObject.AddComponent<AudioSource>().Play());
 		Host.Step(1f / 60);
-		Assert.False(zone.audio.isPlaying);
+		Assert.False(zone.gameObject.audio.isPlaying);
 		GameObject runner = Scenes.Make("Runner", "Character");
 		Host.Trigger("OnTriggerEnter", zone.gameObject, runner);
 		Host.Run(2);
-		Assert.True(zone.audio.isPlaying && zone.audio.loop);
+		Assert.True(zone.gameObject.audio.isPlaying && zone.gameObject.audio.loop);
 		Host.Trigger("OnTriggerExit", zone.gameObject, runner);
-		Assert.False(zone.audio.isPlaying);
+		Assert.False(zone.gameObject.audio.isPlaying);
 
 		YellowBoxCollisionSFX box = Make<YellowBoxCollisionSFX>(c => c.boxCollisionSFX = c.gameObject.AddComponent<AudioSource>());
 		Host.Collide(box.gameObject, runner, 2);

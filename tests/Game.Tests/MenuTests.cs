@@ -7,9 +7,6 @@ using Xunit;
 
 public class MenuTests : EngineTest
 {
-	static bool In(UIPanel p) { return p.transform.position.y == 0; }
-	static bool Out(UIPanel p) { return p.transform.position.y == Scenes.PanelRestY; }
-	static void Escape() { Host.PressKey(KeyCode.Escape); Host.Step(1f / 60); }
 
 	[Fact]
 	public void LoadingScreenOpensMainMenuAfterThreeSecondsKeepingOnlyKeptObjects()
