@@ -175,9 +175,10 @@ public class LevelTests : LevelTestsBase
 		while (Z(r) < 15.5f) Host.Step(1f / 60);
 		Assert.Equal(20f, bonus.transform.position.z);
 		Hit(r, "BonusMagnet");
-		Host.Run(0.2f);
-		Assert.True(r.bonusMagnetActive && bonus.transform.position.z < Z(r) + 1);
-		Host.Run(5.5f);
+		Host.Run(0.6f);
+		Assert.True(r.bonusMagnetActive && In(r.bonusMagnetPanel));
+		Assert.True(bonus.transform.position.z < Z(r) + 1);
+		Host.Run(5);
 		Assert.False(r.bonusMagnetActive);
 		Assert.True(Out(r.bonusMagnetPanel));
 	}
