@@ -32,7 +32,10 @@ namespace UnityEngine
 		public static T FindObjectOfType<T>() where T : Component
 		{
 			foreach (GameObject go in Host.objects)
-				if (go.activeInHierarchy && go.GetComponent(typeof(T)) != null) return (T)go.GetComponent(typeof(T));
+			{
+				T found = go.activeInHierarchy ? go.GetComponent<T>() : null;
+				if (found != null) return found;
+			}
 			return null;
 		}
 	}
