@@ -3,8 +3,9 @@
 using UnityEngine;
 
 /// <summary>
-/// "Bring In ..." moves the panel from where it is to its parent's origin, "Dismiss ..." back to
-/// the spot where the scene placed it, each eased over half a second of real time.
+/// "Bring In ..." moves the panel from where it is to its parent's origin, "Dismiss Back" back to
+/// the spot where the scene placed it, "Dismiss Forward" out on the opposite side (that spot
+/// mirrored through the parent's origin), each eased over half a second of real time.
 /// </summary>
 public class UIPanel : MonoBehaviour
 {
@@ -20,7 +21,8 @@ public class UIPanel : MonoBehaviour
 	{
 		Place();
 		from = transform.position;
-		to = !transition.StartsWith("Bring In") ? rest : transform.parent != null ? transform.parent.position : Vector3.zero;
+		Vector3 origin = transform.parent != null ? transform.parent.position : Vector3.zero;
+		to = transition.StartsWith("Bring In") ? origin : transition == "Dismiss Forward" ? origin * 2 - rest : rest;
 		startTime = Time.realtimeSinceStartup;
 		moving = true;
 	}

@@ -26,9 +26,13 @@ public abstract class EngineTest : IDisposable
 		return ((GameObject)UnityEngine.Object.Instantiate(go)).GetComponent<T>();
 	}
 
-	/// <summary>A panel brought in sits at its parent's origin; one dismissed, at its rest spot.</summary>
+	/// <summary>
+	/// A panel brought in sits at its parent's origin; one dismissed back, at its rest spot; one
+	/// dismissed forward, at that spot mirrored through the origin.
+	/// </summary>
 	protected static bool In(UIPanel p) { return p.transform.position.y == 0; }
 	protected static bool Out(UIPanel p) { return p.transform.position.y == Scenes.PanelRestY; }
+	protected static bool OutForward(UIPanel p) { return p.transform.position.y == -Scenes.PanelRestY; }
 	protected static void Escape() { Host.PressKey(KeyCode.Escape); Host.Step(1f / 60); }
 
 	protected static string Printed(Action action)

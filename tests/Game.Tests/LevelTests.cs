@@ -361,15 +361,24 @@ public class LevelTests : LevelTestsBase
 	[Fact]
 	public void PauseOptionsAndButtons()
 	{
-		Level();
+		GP_CharacterController r = Level();
 		PauseMenuInvoke pause = Find<PauseMenuInvoke>();
+		TimeCounter timer = Find<TimeCounter>();
 		Escape();
+		Host.Run(0.6f);
+		float z = Z(r), held = timer.levelTimerOutValue;
 		pause.OptionMenuBringIn();
-		Host.Run(0.6f);
-		Assert.True(In(pause.optionsMenuPanel) && Out(pause.pauseMenuPanel));
+		Host.Run(1);
+		Assert.True(In(pause.optionsMenuPanel) && OutForward(pause.pauseMenuPanel));
+		Assert.True(Time.timeScale == 0 && Z(r) == z && timer.levelTimerOutValue == held);
 		Escape();
 		Host.Run(0.6f);
-		Assert.True(Out(pause.optionsMenuPanel) && In(pause.pauseMenuPanel));
+		Assert.True(Out(pause.optionsMenuPanel) && In(pause.pauseMenuPanel) && Time.timeScale == 0);
+		Escape();
+		Host.Run(0.6f);
+		Assert.True(Out(pause.pauseMenuPanel) && Time.timeScale == 1);
+		Host.Run(0.1f);
+		Assert.True(Z(r) > z && timer.levelTimerOutValue < held);
 		pause.RestartLevel();
 		Assert.Equal(1f, Time.timeScale);
 		Host.Step(1f / 60);
