@@ -28,8 +28,8 @@ public class BonusMagnet : MonoBehaviour
 	{
 		bool activeState = true;
 		
-		// Runs only while the magnet flag is set; while it is off, the pickup keeps its position.
-		if(other.bonusMagnetActive == activeState)
+		// Runs while the magnet flag is set, and after it for a pickup the magnet has moved.
+		if(other.bonusMagnetActive == activeState || moveDistance > 0)
 		{
 			moveDistance = Vector3.Distance(startPos, transform.position);
 			distance  = Vector3.Distance(transform.position, character.transform.position);
@@ -48,8 +48,7 @@ public class BonusMagnet : MonoBehaviour
 				transform.eulerAngles = transform.eulerAngles + new Vector3(0,randomRot,0);
 			}
 						
-			// bonusMagnetIsActive was just copied from the true flag, so this branch cannot run
-			// inside this block.
+			// Once the magnet ends, a pickup it has moved flies on to the character.
 			if(moveDistance > 0 && bonusMagnetIsActive == false)
 			{
 				transform.position = Vector3.MoveTowards(transform.position, character.transform.position, magnetic);

@@ -256,14 +256,14 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The flags are set before the lock check runs.
+	/// A locked sector leaves the flags on sector selection, where the panels stay.
 	/// </summary>
 	public virtual void sector_1_BackPanelBringIn()
 	{
 		isMainMenuPanelActive = false;
-		isSectorSelectionPanelActive = false;
+		isSectorSelectionPanelActive = sector1ActiveInt != 1;
 		isSector_0_LevelSelectionPanelActive = false;
-		isSector_1_LevelSelectionPanelActive = true;
+		isSector_1_LevelSelectionPanelActive = sector1ActiveInt == 1;
 		isSector_2_LevelSelectionPanelActive = false;
 		isSector_3_LevelSelectionPanelActive = false;
 		isSector_4_LevelSelectionPanelActive = false;
@@ -306,10 +306,10 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	public virtual void sector_2_BackPanelBringIn()
 	{
 		isMainMenuPanelActive = false;
-		isSectorSelectionPanelActive = false;
+		isSectorSelectionPanelActive = sector2ActiveInt != 1;
 		isSector_0_LevelSelectionPanelActive = false;
 		isSector_1_LevelSelectionPanelActive = false;
-		isSector_2_LevelSelectionPanelActive = true;
+		isSector_2_LevelSelectionPanelActive = sector2ActiveInt == 1;
 		isSector_3_LevelSelectionPanelActive = false;
 		isSector_4_LevelSelectionPanelActive = false;
 		isSector_5_LevelSelectionPanelActive = false;
@@ -350,11 +350,11 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	public virtual void sector_3_BackPanelBringIn()
 	{
 		isMainMenuPanelActive = false;
-		isSectorSelectionPanelActive = false;
+		isSectorSelectionPanelActive = sector3ActiveInt != 1;
 		isSector_0_LevelSelectionPanelActive = false;
 		isSector_1_LevelSelectionPanelActive = false;
 		isSector_2_LevelSelectionPanelActive = false;
-		isSector_3_LevelSelectionPanelActive = true;
+		isSector_3_LevelSelectionPanelActive = sector3ActiveInt == 1;
 		isSector_4_LevelSelectionPanelActive = false;
 		isSector_5_LevelSelectionPanelActive = false;
 		isSector_6_LevelSelectionPanelActive = false;
@@ -394,12 +394,12 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	public virtual void sector_4_BackPanelBringIn()
 	{
 		isMainMenuPanelActive = false;
-		isSectorSelectionPanelActive = false;
+		isSectorSelectionPanelActive = sector4ActiveInt != 1;
 		isSector_0_LevelSelectionPanelActive = false;
 		isSector_1_LevelSelectionPanelActive = false;
 		isSector_2_LevelSelectionPanelActive = false;
 		isSector_3_LevelSelectionPanelActive = false;
-		isSector_4_LevelSelectionPanelActive = true;
+		isSector_4_LevelSelectionPanelActive = sector4ActiveInt == 1;
 		isSector_5_LevelSelectionPanelActive = false;
 		isSector_6_LevelSelectionPanelActive = false;
 		isOptionPanelActive = false;
@@ -438,13 +438,13 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	public virtual void sector_5_BackPanelBringIn()
 	{
 		isMainMenuPanelActive = false;
-		isSectorSelectionPanelActive = false;
+		isSectorSelectionPanelActive = sector5ActiveInt != 1;
 		isSector_0_LevelSelectionPanelActive = false;
 		isSector_1_LevelSelectionPanelActive = false;
 		isSector_2_LevelSelectionPanelActive = false;
 		isSector_3_LevelSelectionPanelActive = false;
 		isSector_4_LevelSelectionPanelActive = false;
-		isSector_5_LevelSelectionPanelActive = true;
+		isSector_5_LevelSelectionPanelActive = sector5ActiveInt == 1;
 		isSector_6_LevelSelectionPanelActive = false;
 		isOptionPanelActive = false;
 		isCreditsPanelActive = false;
@@ -482,14 +482,14 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	public virtual void sector_6_BackPanelBringIn()
 	{
 		isMainMenuPanelActive = false;
-		isSectorSelectionPanelActive = false;
+		isSectorSelectionPanelActive = sector6ActiveInt != 1;
 		isSector_0_LevelSelectionPanelActive = false;
 		isSector_1_LevelSelectionPanelActive = false;
 		isSector_2_LevelSelectionPanelActive = false;
 		isSector_3_LevelSelectionPanelActive = false;
 		isSector_4_LevelSelectionPanelActive = false;
 		isSector_5_LevelSelectionPanelActive = false;
-		isSector_6_LevelSelectionPanelActive = true;
+		isSector_6_LevelSelectionPanelActive = sector6ActiveInt == 1;
 		isOptionPanelActive = false;
 		isCreditsPanelActive = false;
 		isResetGameQuestionPanelActive = false;

@@ -582,6 +582,15 @@ public class GP_CharacterController : MonoBehaviour {
 			boostSpeed = 13;
             character.animation["run"].speed = 1.1f;
 
+            // A nitro taken during a boost leaves the running boost's effects behind and starts
+            // the time again.
+            if (nitroRateMult == 1)
+            {
+                clonedNitroFX.transform.parent = null;
+                clonedNitroLightStreakFX.particleEmitter.emit = false;
+                clonedNitroLightStreakFX.transform.parent = null;
+            }
+            nitroRate = 0;
             nitroRateMult = 1;
 
             clonedNitroFX = Instantiate(nitroFX, rootJointTransform.position, rootJointTransform.rotation) as GameObject;

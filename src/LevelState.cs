@@ -27,50 +27,8 @@ public class LevelState : MonoBehaviour {
 	
 	public void Awake () {
 
-		// These writes run before the reads below, so every sector flag and the unlock key of
-		// levels 1 to 35 read back as 1.
-		PlayerPrefs.SetInt("Sector1IsActive", 1);
-		PlayerPrefs.SetInt("Sector2IsActive", 1);
-		PlayerPrefs.SetInt("Sector3IsActive", 1);
-		PlayerPrefs.SetInt("Sector4IsActive", 1);
-		PlayerPrefs.SetInt("Sector5IsActive", 1);
-		PlayerPrefs.SetInt("Sector6IsActive", 1);
-
+		// The first level is always open, as after a reset; the others open as levels are finished.
 		PlayerPrefs.SetInt("Level1_Unlock", 1);
-		PlayerPrefs.SetInt("Level2_Unlock", 1);
-		PlayerPrefs.SetInt("Level3_Unlock", 1);
-		PlayerPrefs.SetInt("Level4_Unlock", 1);
-		PlayerPrefs.SetInt("Level5_Unlock", 1);
-		PlayerPrefs.SetInt("Level6_Unlock", 1);
-		PlayerPrefs.SetInt("Level7_Unlock", 1);
-		PlayerPrefs.SetInt("Level8_Unlock", 1);
-		PlayerPrefs.SetInt("Level9_Unlock", 1);
-		PlayerPrefs.SetInt("Level10_Unlock", 1);
-		PlayerPrefs.SetInt("Level11_Unlock", 1);
-		PlayerPrefs.SetInt("Level12_Unlock", 1);
-		PlayerPrefs.SetInt("Level13_Unlock", 1);
-		PlayerPrefs.SetInt("Level14_Unlock", 1);
-		PlayerPrefs.SetInt("Level15_Unlock", 1);
-		PlayerPrefs.SetInt("Level16_Unlock", 1);
-		PlayerPrefs.SetInt("Level17_Unlock", 1);
-		PlayerPrefs.SetInt("Level18_Unlock", 1);
-		PlayerPrefs.SetInt("Level19_Unlock", 1);
-		PlayerPrefs.SetInt("Level20_Unlock", 1);
-		PlayerPrefs.SetInt("Level21_Unlock", 1);
-		PlayerPrefs.SetInt("Level22_Unlock", 1);
-		PlayerPrefs.SetInt("Level23_Unlock", 1);
-		PlayerPrefs.SetInt("Level24_Unlock", 1);
-		PlayerPrefs.SetInt("Level25_Unlock", 1);
-		PlayerPrefs.SetInt("Level26_Unlock", 1);
-		PlayerPrefs.SetInt("Level27_Unlock", 1);
-		PlayerPrefs.SetInt("Level28_Unlock", 1);
-		PlayerPrefs.SetInt("Level29_Unlock", 1);
-		PlayerPrefs.SetInt("Level30_Unlock", 1);
-		PlayerPrefs.SetInt("Level31_Unlock", 1);
-		PlayerPrefs.SetInt("Level32_Unlock", 1);
-		PlayerPrefs.SetInt("Level33_Unlock", 1);
-		PlayerPrefs.SetInt("Level34_Unlock", 1);
-		PlayerPrefs.SetInt("Level35_Unlock", 1);
 		
 		levelName = "Level_" + levelNumber;	
 		levelStateName ="Level" + levelNumber + "_State";

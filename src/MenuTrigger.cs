@@ -37,7 +37,7 @@ public class MenuTrigger : MonoBehaviour {
 	
 	/// <summary>
 	/// On Android the back button arrives as Escape. It goes to the menu only when the score panel
-	/// allows it and no next-level load has begun.
+	/// allows it and no next-level load or restart has begun.
 	/// </summary>
 	public void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape))
@@ -115,6 +115,8 @@ public class MenuTrigger : MonoBehaviour {
 	
 	public void RestartLevel () 
 	{
+	// As in CallLevel, a back press during the restart can't start a second scene change.
+	isNextLevelActive = true;
 	currentLevelIndex = PlayerPrefs.GetInt("currentLevelIndex");
 	currentLevel = "Level_" + currentLevelIndex;
 	nextLevelNumber.Text = currentLevelIndex.ToString();

@@ -28,7 +28,7 @@ public class TutorialScrollListCircle : MonoBehaviour {
 	
 	scrollListPos = tutorialScrollList.ScrollPosition;
 	
-	// Bands work as in the sector list. Positions go up to 9, and later ifs win where bands
+	// Bands work as in the sector list. Positions go up to 10, and later ifs win where bands
 	// overlap.
 	if (scrollListPos < (1/tweenValue - springValue)) circle.SetOffset(new Vector3(0, 0, 0));
 	
@@ -50,7 +50,7 @@ public class TutorialScrollListCircle : MonoBehaviour {
 
 	if ((scrollListPos > (1/tweenValue * 9 - springValue)) && (scrollListPos < (1/tweenValue * 10 + springValue))) circle.SetOffset(new Vector3(offsetValue * 9, 0, 0));
 	
-	// Past the last band the dot stays at step 9, the same as the band before it.
-	if (scrollListPos > (1/tweenValue * 10 - springValue)) circle.SetOffset(new Vector3(offsetValue * 9, 0, 0));
+	// Past the last band the dot sits at step 10, the last of 11 items.
+	if (scrollListPos > (1/tweenValue * 10 - springValue)) circle.SetOffset(new Vector3(offsetValue * 10, 0, 0));
 	}
 }

@@ -138,11 +138,11 @@ public class BonusFeaturesText : MonoBehaviour
 				beepSFX.Play();
 			}
 		}
-		// The flag is cleared right after the beep, so this plays again on every frame while any
-		// timer is below 0.1.
+		// The flag is cleared right after the beep for the next power-up, so a beep still playing
+		// is not started again while any timer is below 0.1.
 		if ( bonusMagnetTimeTextCalc < 0.1f || nitroTimeTextCalc < 0.1f || timeStopperTimeTextCalc < 0.1f || ghostRunnerTimeTextCalc < 0.1f )
 		{
-			if ( this.playedSFX == false )
+			if ( this.playedSFX == false && !beepFinishSFX.isPlaying )
 			{
 				this.playedSFX = true;
 				beepFinishSFX.Play();

@@ -145,7 +145,18 @@ public class LevelTests : LevelTestsBase
 		Assert.Equal(1.1f, r.character.animation["run"].speed);
 		Host.Run(0.6f);
 		Assert.True(In(r.nitroPanel));
-		Host.Run(5);
+		// A second nitro during the boost leaves the first effects behind and runs a full time again.
+		flame.name = streak.name = "First";
+		Host.Run(2.4f);
+		Hit(r, "Nitro");
+		Host.Step(1f / 60);
+		Assert.True(flame.transform.parent == null && streak.transform.parent == null && !streak.particleEmitter.emit);
+		flame = GameObject.Find("NitroFX");
+		streak = GameObject.Find("NitroLightStreak");
+		Host.Run(4.8f);
+		Assert.Equal(23f, r.currentSpeed);
+		Assert.Equal(r.rootJoint, flame.transform.parent);
+		Host.Run(0.8f);
 		Assert.Equal(10f, r.currentSpeed);
 		Assert.True(flame.transform.parent == null && streak.transform.parent == null && !streak.particleEmitter.emit);
 		Assert.True(Out(r.nitroPanel));
@@ -181,6 +192,8 @@ public class LevelTests : LevelTestsBase
 		Host.Run(5);
 		Assert.False(r.bonusMagnetActive);
 		Assert.True(Out(r.bonusMagnetPanel));
+		// A pickup the magnet has moved keeps flying to the character after the magnet ends.
+		Assert.Equal(r.character.transform.position.z, bonus.transform.position.z, 3);
 	}
 
 	[Fact]

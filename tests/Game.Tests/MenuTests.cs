@@ -197,16 +197,13 @@ public class MenuTests : EngineTest
 		Assert.Equal("15200", one.scoreText.Text);
 		Assert.True(one.bad.activeSelf && one.good.activeSelf && !one.excellent.activeSelf);
 		Assert.False(two.bad.activeSelf || two.good.activeSelf || two.excellent.activeSelf);
-
-		LevelState locked = Make<LevelState>(s => { s.levelNumber = 36; s.bad = s.good = s.excellent = new GameObject(); Scenes.Wire(s); });
-		locked.scoreText.Text = "0";
-		Host.Step(1f / 60);
-		Assert.Equal(-1f, locked.locked.transform.position.z);
-		Assert.Equal(1f, locked.scoreText.transform.position.z);
-		Assert.Equal("", locked.scoreText.Text);
-		locked.Load_level();
+		// Level 2 is not unlocked on this save, and no sector is.
+		Assert.Equal(-1f, two.locked.transform.position.z);
+		Assert.Equal(1f, two.scoreText.transform.position.z);
+		Assert.False(PlayerPrefs.HasKey("Sector1IsActive"));
+		two.Load_level();
 		Host.Run(1.1f);
-		Assert.True(Out(locked.loadingPanel) && Application.loadedLevelName == "MainMenu");
+		Assert.True(Out(two.loadingPanel) && Application.loadedLevelName == "MainMenu");
 
 		one.Load_level();
 		Host.Run(0.95f);
@@ -221,7 +218,7 @@ public class MenuTests : EngineTest
 	[Theory]
 	[InlineData(0f, 0f, 0f, 0f)]
 	[InlineData(0.5f, 19.76f, 30f, 4.4f)]
-	[InlineData(1f, 39.52f, 54f, 13.2f)]
+	[InlineData(1f, 39.52f, 60f, 13.2f)]
 	public void ScrollDotsFollowTheListsBands(float scroll, float sector, float tutorial, float credits)
 	{
 		Open("MainMenu");
