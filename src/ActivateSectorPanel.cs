@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -33,7 +31,7 @@ public class ActivateSectorPanel : MonoBehaviour
 			// Only levels 5 through 30 in steps of five set a sector flag.
 			if ( this.currentLevel == 5 || this.currentLevel == 10 || this.currentLevel == 15 || this.currentLevel == 20 || this.currentLevel == 25 || this.currentLevel == 30 )
 			{
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Sector", ((object)this.targetSector)), "IsActive"), 1);
+				PlayerPrefs.SetInt("Sector" + this.targetSector + "IsActive", 1);
 			}
 		}
 	}

@@ -1,13 +1,12 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
+using UnityEngine;
 /// <summary>
 /// Menu controller. Exactly one of the is...Active flags is meant to be true at a time, and the
 /// Escape handler in Update uses it to pick which panel to close.
 /// </summary>
 [Serializable]
-public class ButtonInvoke : UnityEngine.MonoBehaviour
+public class ButtonInvoke : MonoBehaviour
 {
 	public UIPanel panelSectorSelection;
 	public UIPanel panelMainMenu;
@@ -30,7 +29,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	public UIPanel sector_5_Panel;
 	public UIPanel sector_6_Panel;
 	public UIPanel resetBlackPanel;
-	public UnityEngine.AudioSource themaSFX;
+	public AudioSource themaSFX;
 	private int gameSoundSavedVar;
 	private int sector1ActiveInt;
 	private int sector2ActiveInt;
@@ -60,7 +59,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	{
         // Only the presence of the key counts, not its stored value. Any int under
         // "Sector1IsActive", even 0, opens the sector.
-        if(UnityEngine.PlayerPrefs.HasKey("Sector1IsActive"))
+        if(PlayerPrefs.HasKey("Sector1IsActive"))
         {
             sector1ActiveInt = 1;
         }
@@ -68,7 +67,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         {
             sector1ActiveInt = 0;
         }
-        if(UnityEngine.PlayerPrefs.HasKey("Sector2IsActive"))
+        if(PlayerPrefs.HasKey("Sector2IsActive"))
         {
             sector2ActiveInt = 1;
         }
@@ -76,7 +75,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         {
             sector2ActiveInt = 0;
         }
-        if(UnityEngine.PlayerPrefs.HasKey("Sector3IsActive"))
+        if(PlayerPrefs.HasKey("Sector3IsActive"))
         {
             sector3ActiveInt = 1;
         }
@@ -84,7 +83,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         {
             sector3ActiveInt = 0;
         }
-        if(UnityEngine.PlayerPrefs.HasKey("Sector4IsActive"))
+        if(PlayerPrefs.HasKey("Sector4IsActive"))
         {
             sector4ActiveInt = 1;
         }
@@ -92,7 +91,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         {
             sector4ActiveInt = 0;
         }
-        if(UnityEngine.PlayerPrefs.HasKey("Sector5IsActive"))
+        if(PlayerPrefs.HasKey("Sector5IsActive"))
         {
             sector5ActiveInt = 1;
         }
@@ -100,7 +99,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         {
             sector5ActiveInt = 0;
         }
-        if(UnityEngine.PlayerPrefs.HasKey("Sector6IsActive"))
+        if(PlayerPrefs.HasKey("Sector6IsActive"))
         {
             sector6ActiveInt = 1;
         }
@@ -138,7 +137,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	{
         // For example, leaving the reset panel sets isOptionPanelActive. That flag is checked
         // above the reset check, so it is not read again in the same frame.
-        if(UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
+        if(Input.GetKeyDown(KeyCode.Escape))
         {
             // QuitMenuPanelActive sets isQuitPanelActive only after a 0.1 s wait. The quit check
             // further down therefore does not close the panel in the same frame that opened it.
@@ -203,7 +202,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	
 	public virtual void QuitApp()
 	{
-        UnityEngine.Application.Quit();
+        Application.Quit();
 	}
 	
 	/// <summary>
@@ -531,7 +530,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         // This runs before DeleteAll, which would remove the saved sound setting. A value of 0,
         // which is also what GetInt returns for a missing key, mutes the theme while the reset
         // runs.
-        gameSoundSavedVar = UnityEngine.PlayerPrefs.GetInt("GameSoundMute");
+        gameSoundSavedVar = PlayerPrefs.GetInt("GameSoundMute");
         if(gameSoundSavedVar == 0)
         {  
             themaSFX.mute = true;
@@ -540,10 +539,10 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         this.resetBlackPanel.StartTransition("Bring In Forward");
         // Every PlayerPrefs key is removed, including the sector unlock keys. After the reload,
         // Awake finds all sectors locked again.
-        UnityEngine.PlayerPrefs.DeleteAll();   
+        PlayerPrefs.DeleteAll();   
         // This must come after DeleteAll, or it would be wiped too. It keeps the first level
         // playable after a reset.
-        UnityEngine.PlayerPrefs.SetInt("Level1_Unlock",1);
+        PlayerPrefs.SetInt("Level1_Unlock",1);
         // The reload is delayed by a coroutine so the black panel transition can play first.
         StartCoroutine_Auto(Reset());
 	}
@@ -719,7 +718,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	/// Runs as a coroutine so isQuitPanelActive can be set a moment after the transition starts.
 	/// isQuitPanelActive is left as it was until then.
 	/// </summary>
-	public virtual System.Collections.IEnumerator QuitMenuPanelActive()
+	public virtual IEnumerator QuitMenuPanelActive()
 	{
 		isMainMenuPanelActive = false;
 		isSectorSelectionPanelActive = false;
@@ -737,7 +736,7 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
         this.panelMainMenu.StartTransition("Dismiss Forward");
 		// Without this wait, the Escape press that opened the panel would be seen by the quit
 		// check in the same Update and would close it again.
-		yield return new UnityEngine.WaitForSeconds(0.1f);
+		yield return new WaitForSeconds(0.1f);
 		isQuitPanelActive = true;
 	}
 	
@@ -764,10 +763,10 @@ public class ButtonInvoke : UnityEngine.MonoBehaviour
 	/// Reloads the menu scene by name one second after ResetGame. Awake then re-reads the cleared
 	/// unlock keys.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Reset()
+	public virtual IEnumerator Reset()
 	{
-		yield return new UnityEngine.WaitForSeconds(1f);
-        UnityEngine.Application.LoadLevel("MainMenu");
+		yield return new WaitForSeconds(1f);
+        Application.LoadLevel("MainMenu");
 	}
 	
 	public virtual void Main()

@@ -1,7 +1,7 @@
 using System;
-using Boo.Lang;
+using UnityEngine;
 [Serializable]
-public class CameraScale : UnityEngine.MonoBehaviour
+public class CameraScale : MonoBehaviour
 {
 	
 	private float height;
@@ -14,8 +14,8 @@ public class CameraScale : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-        height = (UnityEngine.Screen.height);
-        width = (UnityEngine.Screen.width);
+        height = (Screen.height);
+        width = (Screen.width);
 		ratio = (height / width);
 		// The result averages the ratio, scaled to 100 at a 1.5 ratio, with 100. At 960x640 the
 		// ratio is 1.5, giving 100. At 1280x720 the ratio is about 1.78, giving about 109.3.

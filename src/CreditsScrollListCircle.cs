@@ -1,10 +1,10 @@
 using System;
-using Boo.Lang;
+using UnityEngine;
 /// <summary>
 /// Moves an indicator circle to one of four offsets that follow the scroll position of a list.
 /// </summary>
 [Serializable]
-public class CreditsScrollListCircle : UnityEngine.MonoBehaviour
+public class CreditsScrollListCircle : MonoBehaviour
 {
 	public UIScrollList tutorialScrollList;
 	public float itemValue;
@@ -37,21 +37,21 @@ public class CreditsScrollListCircle : UnityEngine.MonoBehaviour
         // Below 1/tweenValue minus springValue, the circle sits at the first position.
         if(!(scrollListPos >= (1 / tweenValue) - springValue))
         {
-            this.circle.SetOffset(new UnityEngine.Vector3(0f, 0f, 0f));
+            this.circle.SetOffset(new Vector3(0f, 0f, 0f));
         }
         if(!(scrollListPos <= (1 / tweenValue) - springValue) && !(scrollListPos >= (1 / tweenValue) * 2 + springValue))
         {
-            this.circle.SetOffset(new UnityEngine.Vector3(offsetValue, 0f, 0f));
+            this.circle.SetOffset(new Vector3(offsetValue, 0f, 0f));
         }
         if(!(scrollListPos <= (1 / tweenValue) * 2 - springValue) && !(scrollListPos >= (1 / tweenValue) * 3 + springValue))
         {
-            this.circle.SetOffset(new UnityEngine.Vector3(offsetValue * 2, 0f, 0f));
+            this.circle.SetOffset(new Vector3(offsetValue * 2, 0f, 0f));
         }
         // Above 3/tweenValue minus springValue, the circle sits at the last position, 3 steps
         // along.
         if(!(scrollListPos <= (1 / tweenValue) * 3 - springValue))
         {
-            this.circle.SetOffset(new UnityEngine.Vector3(offsetValue * 3, 0f, 0f));
+            this.circle.SetOffset(new Vector3(offsetValue * 3, 0f, 0f));
         }
 	}
 	

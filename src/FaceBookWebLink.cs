@@ -1,7 +1,7 @@
 using System;
-using Boo.Lang;
+using UnityEngine;
 [Serializable]
-public class FaceBookWebLink : UnityEngine.MonoBehaviour
+public class FaceBookWebLink : MonoBehaviour
 {
 	
 	/// <summary>
@@ -9,12 +9,12 @@ public class FaceBookWebLink : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void CallFacebook()
 	{
-		UnityEngine.Application.OpenURL("https://www.facebook.com/ExampleGamePage");
+		Application.OpenURL("https://www.facebook.com/ExampleGamePage");
 	}
 	
 	public virtual void CallTwitter()
 	{
-		UnityEngine.Application.OpenURL("https://twitter.com/ExampleStudio");
+		Application.OpenURL("https://twitter.com/ExampleStudio");
 	}
 	
 	public virtual void Main()

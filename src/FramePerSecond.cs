@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -44,7 +43,7 @@ public class FramePerSecond : MonoBehaviour
 		// Example: 30 frames summing to 1800 display "60.00", then the window restarts.
 		if ( this.timeleft <= 0f )
 		{
-			guiText.text = RuntimeServices.op_Addition("", (this.accum / ((float)this.frames)).ToString("f2"));
+			guiText.text = (this.accum / this.frames).ToString("f2");
 			this.timeleft = this.updateInterval;
 			this.accum = ( ( float )0 );
 			this.frames = 0;

@@ -1,13 +1,13 @@
 using System;
-using Boo.Lang;
+using UnityEngine;
 [Serializable]
-public class LevelScoreTaken : UnityEngine.MonoBehaviour
+public class LevelScoreTaken : MonoBehaviour
 {
 	private int levelNumber;
 	private int levelNumberFinalScoreInt;
 	private string levelNumberFinalScoreString;
 	public SpriteText levelScoreText;
-	public UnityEngine.GameObject levelStateObject;
+	public GameObject levelStateObject;
 	
 	/// <summary>
 	/// levelStateObject must have a LevelState component, or reading levelNumber fails here.
@@ -19,7 +19,7 @@ public class LevelScoreTaken : UnityEngine.MonoBehaviour
 		levelNumber = levelStateScript.levelNumber;
 		// The key is "Level" plus the number plus "_finalScore". A level with no saved score shows
 		// 0.
-		levelNumberFinalScoreInt = UnityEngine.PlayerPrefs.GetInt("Level" + levelNumber + "_finalScore");
+		levelNumberFinalScoreInt = PlayerPrefs.GetInt("Level" + levelNumber + "_finalScore");
 		levelNumberFinalScoreString = levelNumberFinalScoreInt.ToString();
 	}
 	

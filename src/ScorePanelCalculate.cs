@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -78,27 +77,13 @@ public class ScorePanelCalculate : MonoBehaviour
 		// composed, e.g. "Level3_finalScore" for index 3.
 		currentLevelIndex = PlayerPrefs.GetInt("currentLevelIndex");
 		currentLevelState = 0;
-		restTimeValueSave = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition("Level", currentLevelIndex),
-			"_restTimeValue");
-		yellowBoxCountSave = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition("Level", currentLevelIndex),
-			"_yellowBoxCount");
-		bonusCountSave = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition("Level", currentLevelIndex),
-			"_bonusCount");
-		levelFinalScoreSave = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition("Level", currentLevelIndex),
-			"_finalScore");
-		levelStateSave = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition("Level", currentLevelIndex),
-			"_State");
-		goodScoreLimitSave = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition("Level", currentLevelIndex),
-			"_goodLimit");
-		excellentScoreLimitSave = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition("Level", currentLevelIndex),
-			"_excellentLimit");
+		restTimeValueSave = "Level" + currentLevelIndex + "_restTimeValue";
+		yellowBoxCountSave = "Level" + currentLevelIndex + "_yellowBoxCount";
+		bonusCountSave = "Level" + currentLevelIndex + "_bonusCount";
+		levelFinalScoreSave = "Level" + currentLevelIndex + "_finalScore";
+		levelStateSave = "Level" + currentLevelIndex + "_State";
+		goodScoreLimitSave = "Level" + currentLevelIndex + "_goodLimit";
+		excellentScoreLimitSave = "Level" + currentLevelIndex + "_excellentLimit";
 		// Read before the write below so Start can still compare this run with the previous best.
 		savedLevelScore = PlayerPrefs.GetInt(levelFinalScoreSave);
 		// Time left is rounded half up to whole seconds, e.g. 12.5 s becomes 13 and gives 13000

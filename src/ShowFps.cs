@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -62,7 +61,7 @@ public class ShowFps : MonoBehaviour
 		float num = ((float)(this.frames / (realtimeSinceStartup - this.lastInterval)));
 		// The 1E-05 floor keeps the division from reaching infinity.
 		float num2 = ( ( float )1000 ) / Mathf.Max(num, 1E-05f);
-		gui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num2.ToString("f1"), "ms "), num.ToString("f2")), "FPS");
+		gui.text = num2.ToString("f1") + "ms " + num.ToString("f2") + "FPS";
 		this.frames = 0;
 		this.lastInterval = ((double)realtimeSinceStartup);
 	}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Loops the clip only while a "Character"-tagged collider is inside the trigger, and stops it on

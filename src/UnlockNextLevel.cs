@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -27,7 +26,7 @@ public class UnlockNextLevel : MonoBehaviour
 		{
 			// Example: on level 4 this sets "Level5_Unlock" to 1, and entering again rewrites the
 			// same value.
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", ((object)nextLevelIndex)), "_Unlock"), 1);
+			PlayerPrefs.SetInt("Level" + nextLevelIndex + "_Unlock", 1);
 		}
 	}
 }

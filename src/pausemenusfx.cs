@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using BooCompatibility = Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using BooCompatibility = Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -73,8 +71,8 @@ public class PerLevelState : MonoBehaviour
 	public virtual void Start()
 	{
 		// Example: level 3 gives keys "Level3_goodLimit" and "Level3_excellentLimit".
-		currentLevelGoodLimit = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", ((object)currentLevel)), "_goodLimit");
-		currentLevelExcellentLimit = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", ((object)currentLevel)), "_excellentLimit");
+		currentLevelGoodLimit = "Level" + currentLevel + "_goodLimit";
+		currentLevelExcellentLimit = "Level" + currentLevel + "_excellentLimit";
 		PlayerPrefs.SetInt(currentLevelGoodLimit, good);
 		PlayerPrefs.SetInt(currentLevelExcellentLimit, excellent);
 		PlayerPrefs.SetInt("currentLevelIndex", currentLevel);

@@ -1,5 +1,4 @@
 using System;
-using BooCompatibility = Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
