@@ -18,10 +18,10 @@ public class ActivateSectorPanel : MonoBehaviour
 
 	public virtual void Start()
 	{
-		PerLevelState perLevelState = ((PerLevelState)perLevelStateObject.GetComponent(typeof(PerLevelState)));
+		PerLevelState perLevelState = (PerLevelState)perLevelStateObject.GetComponent(typeof(PerLevelState));
 		currentLevel = perLevelState.currentLevel;
 		// Integer division gives the sector, so level 10 gives sector 2.
-		targetSector = ((int)(currentLevel / 5));
+		targetSector = currentLevel / 5;
 	}
 
 	public virtual void OnTriggerEnter( Collider other )

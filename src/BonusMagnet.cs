@@ -26,10 +26,8 @@ public class BonusMagnet : MonoBehaviour
 	
 	public virtual void LateUpdate()
 	{
-		bool activeState = true;
-		
 		// Runs while the magnet flag is set, and after it for a pickup the magnet has moved.
-		if(other.bonusMagnetActive == activeState || moveDistance > 0)
+		if(other.bonusMagnetActive || moveDistance > 0)
 		{
 			moveDistance = Vector3.Distance(startPos, transform.position);
 			distance  = Vector3.Distance(transform.position, character.transform.position);
@@ -39,7 +37,7 @@ public class BonusMagnet : MonoBehaviour
 			randomRot = Mathf.Lerp(0, Random.value * 360, timeRate);
 			bonusMagnetIsActive = other.bonusMagnetActive;
 			
-			if(distance <= magnetDistance && bonusMagnetIsActive == activeState)
+			if(distance <= magnetDistance && bonusMagnetIsActive)
 			{
 				timeRateMult = 1;
 				// magnetic is a step per frame, not per second, so the pull speed depends on frame

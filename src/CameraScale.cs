@@ -14,12 +14,12 @@ public class CameraScale : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-        height = (Screen.height);
-        width = (Screen.width);
-		ratio = (height / width);
+        height = Screen.height;
+        width = Screen.width;
+		ratio = height / width;
 		// The result averages the ratio, scaled to 100 at a 1.5 ratio, with 100. At 960x640 the
 		// ratio is 1.5, giving 100. At 1280x720 the ratio is about 1.78, giving about 109.3.
-		scale = ((ratio / 1.5f * 100 + 100) / 2);
+		scale = (ratio / 1.5f * 100 + 100) / 2;
         this.camera.orthographicSize = scale;
 	}
 	

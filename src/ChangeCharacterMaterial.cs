@@ -18,12 +18,10 @@ public class ChangeCharacterMaterial : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool activeState = true;
-		
 		// Reassigned every frame; reading renderer.material creates a per-object material instance
 		// rather than changing the shared one.
 		ghostRunnerIsActive = other.ghostRunnerActive;
-		if(ghostRunnerIsActive == activeState)
+		if(ghostRunnerIsActive)
 		{
 			gameObject.renderer.material = materialGhostRunner;
 		}

@@ -44,8 +44,6 @@ public class FaderCloseToDeath : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool activeState = true;
-		
 		levelTimeRead = other.levelTimerOutValue;
 		
 		// playedSFX makes the warning start only once per low-time spell.
@@ -57,7 +55,7 @@ public class FaderCloseToDeath : MonoBehaviour
 		
 		// Stops the warning once time climbs back to 5 or more, so a later drop below 5 plays it
 		// again.
-		if(levelTimeRead >= 5 && levelTimeRead != 0.0f && playedSFX == activeState)
+		if(levelTimeRead >= 5 && levelTimeRead != 0.0f && playedSFX)
 		{
 			playedSFX = false;
 			closeToDeathSFX.Stop();

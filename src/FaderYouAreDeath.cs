@@ -24,7 +24,7 @@ public class FaderYouAreDeath : MonoBehaviour
 		Color c = GUI.color;
 		c.a = t;
 		GUI.color = c;
-		GUI.DrawTexture( new Rect( 0f, 150f, ( float )400, ( float )400 ), this.theTexture );
+		GUI.DrawTexture( new Rect( 0f, 150f, 400, 400 ), this.theTexture );
 	}
 
 	public virtual void Update()

@@ -45,7 +45,7 @@ public class FramePerSecond : MonoBehaviour
 		{
 			guiText.text = (this.accum / this.frames).ToString("f2");
 			this.timeleft = this.updateInterval;
-			this.accum = ( ( float )0 );
+			this.accum = 0;
 			this.frames = 0;
 		}
 	}

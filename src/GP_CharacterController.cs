@@ -143,8 +143,7 @@ public class GP_CharacterController : MonoBehaviour {
 
         deathPlayedSFX = false;
 
-        PerLevelState stateScript = null;
-        stateScript = perLevelState.GetComponent(typeof(PerLevelState)) as PerLevelState;
+        PerLevelState stateScript = perLevelState.GetComponent(typeof(PerLevelState)) as PerLevelState;
         currentLevelIndex = stateScript.currentLevel;
 
         character.animation.wrapMode = WrapMode.Once;

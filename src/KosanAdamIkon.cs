@@ -57,11 +57,11 @@ public class KosanAdamIkon : MonoBehaviour
 		// timeRate / 52 is a single frame's time over 52, so the result stays close to
 		// characterZPos / distanceMult.
 		offsetRate = Mathf.Lerp(characterZPos / distanceMult, (triggerFinish.position.z - 30) / distanceMult, timeRate / 52);
-		kosanAdamikon.SetOffset(new Vector3(offsetRate, ((float)0), ((float)0)));
+		kosanAdamikon.SetOffset(new Vector3(offsetRate, 0, 0));
 		// Keeps the icon at no more than 52.
 		if ( offsetRate >= 52 )
 		{
-			kosanAdamikon.SetOffset(new Vector3(((float)52), ((float)0), ((float)0)));
+			kosanAdamikon.SetOffset(new Vector3(52, 0, 0));
 		}
 	}
 

@@ -23,12 +23,12 @@ public class LaserScope_EndOfLevel : MonoBehaviour {
             Vector2 mainOffset = renderer.material.mainTextureOffset;
             mainOffset.x = renderer.material.mainTextureOffset.x + Time.deltaTime * aniDir * scrollSpeed;
             renderer.material.mainTextureOffset = mainOffset;
-            renderer.material.SetTextureOffset(("_NoiseTex"),(new Vector2(-Time.time * aniDir * scrollSpeed, 0)));
+            renderer.material.SetTextureOffset("_NoiseTex", new Vector2(-Time.time * aniDir * scrollSpeed, 0));
             Vector2 mainScale = renderer.material.mainTextureScale;
             // Shows one tenth of the texture width, and the noise is scaled by noiseSize.
             mainScale.x = 0.1F;
             renderer.material.mainTextureScale = mainScale;
-            renderer.material.SetTextureScale(("_NoiseTex"),(new Vector2(0.1F * noiseSize, noiseSize)));
+            renderer.material.SetTextureScale("_NoiseTex", new Vector2(0.1F * noiseSize, noiseSize));
         }
     }
     public virtual void Main () {}

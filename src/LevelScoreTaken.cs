@@ -14,8 +14,7 @@ public class LevelScoreTaken : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		LevelState levelStateScript = null;
-		levelStateScript = this.levelStateObject.GetComponent(typeof(LevelState)) as LevelState;
+		LevelState levelStateScript = this.levelStateObject.GetComponent(typeof(LevelState)) as LevelState;
 		levelNumber = levelStateScript.levelNumber;
 		// The key is "Level" plus the number plus "_finalScore". A level with no saved score shows
 		// 0.

@@ -17,14 +17,13 @@ public class MainMenuIconPosition : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.height = ((float)Screen.height);
-		this.width = ((float)Screen.width);
+		this.height = Screen.height;
+		this.width = Screen.width;
 		this.ratio = height / width;
 		// Example: at 1024x768 the ratio is 0.75, the offset is -132.5, and x becomes -124.5.
 		this.offset = -(99.375f / ratio);
-		float num = offset + ((float)8);
 		Vector3 position = gameObject.transform.position;
-		position.x = num;
+		position.x = offset + 8;
 		this.gameObject.transform.position = position;
 	}
 }

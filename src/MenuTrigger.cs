@@ -48,9 +48,8 @@ public class MenuTrigger : MonoBehaviour {
 	}
 	
 	public void CanBack() {
-		ScorePanelCalculate _scoreTaken = null;
 		// Runs on every back press. scoreTaken must carry a ScorePanelCalculate component.
-		_scoreTaken = (ScorePanelCalculate)scoreTaken.GetComponent(typeof(ScorePanelCalculate));
+		ScorePanelCalculate _scoreTaken = (ScorePanelCalculate)scoreTaken.GetComponent(typeof(ScorePanelCalculate));
 		canBackTrigger = _scoreTaken.canBack;
 	}
 	

@@ -17,14 +17,13 @@ public class PauseIconPosition : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.height = ((float)Screen.height);
-		this.width = ((float)Screen.width);
+		this.height = Screen.height;
+		this.width = Screen.width;
 		this.ratio = height / width;
 		// Example: at 1024x768 this puts the icon at x 132.5.
 		this.offset = 99.375f / ratio;
-		float num = offset;
 		Vector3 position = gameObject.transform.position;
-		position.x = num;
+		position.x = offset;
 		this.gameObject.transform.position = position;
 	}
 }

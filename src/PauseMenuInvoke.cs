@@ -46,8 +46,7 @@ public class PauseMenuInvoke : MonoBehaviour {
 ////////////////////////////////////////////////////////////
 	
 	public void  Start(){
-		PerLevelState other = null;
-		other = (PerLevelState) (perLevelState.GetComponent(typeof(PerLevelState)));
+		PerLevelState other = (PerLevelState) (perLevelState.GetComponent(typeof(PerLevelState)));
 		currentLevel = other.currentLevel;
 		cuurentLevelName = "Level_" + currentLevel;	
         timeCounterTemp = (TimeCounter) (levelTimer.GetComponent(typeof(TimeCounter)));
@@ -56,7 +55,6 @@ public class PauseMenuInvoke : MonoBehaviour {
 	
 	
 	public void  Update (){
-		bool flag = true;
 		
 		remainingTime = timeCounterTemp.levelTimerOutValue;
 		currentTimeScale = Time.timeScale;
@@ -105,12 +103,12 @@ public class PauseMenuInvoke : MonoBehaviour {
 				PauseGame();
 			}
 			
-			else if (isPaused == flag && isPauseMenuPanelActive == flag){
+			else if (isPaused && isPauseMenuPanelActive){
 				ResumeGame();
 				
 			}
 			
-			else if (isPaused == flag && isOptionPanelActive == flag)
+			else if (isPaused && isOptionPanelActive)
 				OptionMenuDismissBack();
 		}
 		

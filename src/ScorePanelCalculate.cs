@@ -209,9 +209,8 @@ public class ScorePanelCalculate : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool br = true;
 		// Spins the badge background 20 degrees per second while it is shown.
-		if (newScoreTextBackround.gameObject.activeSelf == br)
+		if (newScoreTextBackround.gameObject.activeSelf)
 		{
 			newScoreTextBackround.gameObject.transform.eulerAngles =
 				new Vector3(newScoreTextBackround.gameObject.transform.eulerAngles.x,

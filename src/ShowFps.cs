@@ -18,12 +18,12 @@ public class ShowFps : MonoBehaviour
 
 	public ShowFps() 
 	{
-		updateInterval = ( ( float )1 );
+		updateInterval = 1;
 	}
 
 	public virtual void Start()
 	{
-		lastInterval = ((double)Time.realtimeSinceStartup);
+		lastInterval = Time.realtimeSinceStartup;
 		frames = 0;
 	}
 
@@ -34,35 +34,34 @@ public class ShowFps : MonoBehaviour
 	{
 		if ( gui != null )
 		{
-			UnityEngine.Object.DestroyImmediate(((Component)gui).gameObject);
+			DestroyImmediate(gui.gameObject);
 		}
 	}
 
 	public virtual void Update()
 	{
 		this.frames++;
-		float realtimeSinceStartup = ((float)Time.realtimeSinceStartup);
+		float realtimeSinceStartup = Time.realtimeSinceStartup;
 		// Frames are only counted until more than updateInterval seconds have passed.
 		if ( realtimeSinceStartup <= this.lastInterval + this.updateInterval )
 		{
 			return;
 		}
-		GameObject gameObject;
 		if ( !gui )
 		{
-			gameObject = (new GameObject("FPS Display", new System.Type[]{typeof(GUIText)}));
+			GameObject display = new GameObject("FPS Display", typeof(GUIText));
 			// These flags keep the created display out of the hierarchy and out of saved scenes.
-			gameObject.hideFlags = HideFlags.HideInHierarchy | HideFlags.DontSave | HideFlags.NotEditable;
-			gameObject.transform.position = new Vector3(((float)0), ((float)0), ((float)0));
-			this.gui = gameObject.guiText;
-			this.gui.pixelOffset = new Vector2(((float)50), ((float)200));
+			display.hideFlags = HideFlags.HideInHierarchy | HideFlags.DontSave | HideFlags.NotEditable;
+			display.transform.position = new Vector3(0, 0, 0);
+			this.gui = display.guiText;
+			this.gui.pixelOffset = new Vector2(50, 200);
 		}
 		// Example: 120 frames over 2 seconds gives 60 FPS and 16.7 ms per frame.
-		float num = ((float)(this.frames / (realtimeSinceStartup - this.lastInterval)));
+		float fps = (float)(this.frames / (realtimeSinceStartup - this.lastInterval));
 		// The 1E-05 floor keeps the division from reaching infinity.
-		float num2 = ( ( float )1000 ) / Mathf.Max(num, 1E-05f);
-		gui.text = num2.ToString("f1") + "ms " + num.ToString("f2") + "FPS";
+		float milliseconds = 1000f / Mathf.Max(fps, 1E-05f);
+		gui.text = milliseconds.ToString("f1") + "ms " + fps.ToString("f2") + "FPS";
 		this.frames = 0;
-		this.lastInterval = ((double)realtimeSinceStartup);
+		this.lastInterval = realtimeSinceStartup;
 	}
 }

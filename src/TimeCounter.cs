@@ -44,8 +44,7 @@ public class TimeCounter : MonoBehaviour {
 	public GP_CharacterController other;
 	
 	public void  Start(){
-		PerLevelState levelState = null;
-        levelState = (PerLevelState) (perLevelStateObject.GetComponent(typeof(PerLevelState)));
+		PerLevelState levelState = (PerLevelState) (perLevelStateObject.GetComponent(typeof(PerLevelState)));
         levelTimer = levelState.levelTime;
         other = (GP_CharacterController) (character.GetComponent(typeof(GP_CharacterController)));
 	}
@@ -56,7 +55,6 @@ public class TimeCounter : MonoBehaviour {
 	/// time is held at its last value.
 	/// </summary>
 	public void  Update (){
-		bool flag = true;
 		 i = Time.deltaTime;
 		
 		bonusTime = other.bonusObjectCount;
@@ -64,7 +62,7 @@ public class TimeCounter : MonoBehaviour {
 		
 		timeOnOff = other.timeOnOffTrigger;
 		
-		if (timeOnOff == flag){
+		if (timeOnOff){
 			timeRate += Time.deltaTime;
 			timeRateMinusOne = timeRate;
 		}

@@ -15,7 +15,7 @@ public class UnlockNextLevel : MonoBehaviour
 
 	public virtual void Start()
 	{
-		PerLevelState perLevelState = ((PerLevelState)perLevelStateObject.GetComponent(typeof(PerLevelState)));
+		PerLevelState perLevelState = (PerLevelState)perLevelStateObject.GetComponent(typeof(PerLevelState));
 		levelIndex = perLevelState.currentLevel;
 		nextLevelIndex= levelIndex +1 ;
 	}

@@ -65,9 +65,6 @@ public class BonusFeaturesText : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// This local is always true, so the one-second check requires that the two-second beep has
-		// already played.
-		bool playedSFX = true;
 		nitroTimeCount = other.nitroTime;
 		nitroCurrentTimeCount = other.nitroRate;
 		nitroTimeTextCalc = nitroTimeCount - nitroCurrentTimeCount;
@@ -132,7 +129,7 @@ public class BonusFeaturesText : MonoBehaviour
 		// Plays only after the two-second beep, then clears the flag for the next power-up.
 		if ( bonusMagnetTimeTextCalcRounded == 1 || nitroTimeTextCalcRounded == 1 || timeStopperTimeTextCalcRounded == 1 || ghostRunnerTimeTextCalcRounded == 1 )
 		{
-			if ( this.playedSFX == playedSFX )
+			if ( this.playedSFX )
 			{
 				this.playedSFX = false;
 				beepSFX.Play();

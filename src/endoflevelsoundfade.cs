@@ -18,8 +18,7 @@ public class EndOfLevelSoundFade : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter( Collider other )
 	{
 		// The near-death sound is stopped for any collider, whatever its tag.
-		bool isTrue = true;
-		if ( closeToDeathSFX.isPlaying == isTrue )
+		if ( closeToDeathSFX.isPlaying )
 		{
 			closeToDeathSFX.Stop();
 		}
@@ -30,14 +29,14 @@ public class EndOfLevelSoundFade : MonoBehaviour
 			while ( i > 0 )
 			{
 				// Steps scale the starting volume by 0.9, 0.8 down to 0.1.
-				sceneThemeSFX.volume = ((float)(sceneThemeSFXValue * (i * 0.1f)));
+				sceneThemeSFX.volume = sceneThemeSFXValue * (i * 0.1f);
 				yield return new WaitForSeconds(0.1f);
 				i--;
 			}
 			// The final step leaves a tenth of the starting volume, at most 0.1, and this clears it.
 			if ( sceneThemeSFX.volume <= 0.1f )
 			{
-				sceneThemeSFX.volume = ( ( float )0 );
+				sceneThemeSFX.volume = 0;
 			}
 		}
 	}

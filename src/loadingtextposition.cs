@@ -6,9 +6,9 @@ public class LoadingTextPosition : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		Camera mainCamera = ((GameObject)GameObject.FindGameObjectWithTag("MainCamera")).camera;
+		Camera mainCamera = GameObject.FindGameObjectWithTag("MainCamera").camera;
 		// Places the object at the bottom centre of the screen, 5 units in front of the main
 		// camera.
-		gameObject.transform.position = mainCamera.ScreenToWorldPoint(new Vector3((float)(Screen.width / 2), (float)0, (float)5));
+		gameObject.transform.position = mainCamera.ScreenToWorldPoint(new Vector3(Screen.width / 2, 0, 5));
 	}
 }

@@ -30,12 +30,11 @@ public class PerLevelState : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		bool isTrue = true;
 		// Only levels below 4 take the move flags from the Inspector, and all later levels enable
 		// all moves.
 		if ( currentLevel < 4 )
 		{
-			if ( sliding == isTrue )
+			if ( sliding )
 			{
 				PlayerPrefs.SetInt("SlideOn", 1);
 			}
@@ -43,7 +42,7 @@ public class PerLevelState : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("SlideOn", 0);
 			}
-			if ( jumping == isTrue )
+			if ( jumping )
 			{
 				PlayerPrefs.SetInt("JumpOn", 1);
 			}
@@ -51,7 +50,7 @@ public class PerLevelState : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("JumpOn", 0);
 			}
-			if ( gravity == isTrue )
+			if ( gravity )
 			{
 				PlayerPrefs.SetInt("GravityOn", 1);
 			}

@@ -12,7 +12,7 @@ public class YellowBoxCollisionSFX : MonoBehaviour
 	public virtual void OnCollisionEnter( Collision collision )
 	{
 		ContactPoint[] contacts = collision.contacts;
-		for ( int i = 0; i < ((Array)contacts).Length; i++ )
+		for ( int i = 0; i < contacts.Length; i++ )
 		{
 			boxCollisionSFX.Play();
 		}
