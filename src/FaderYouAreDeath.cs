@@ -29,10 +29,10 @@ public class FaderYouAreDeath : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 vector = kamera.transform.position - this.oldPos;
+		Vector3 movement = kamera.transform.position - this.oldPos;
 		this.oldPos = kamera.transform.position;
 		// Time accumulates only on frames where the camera has no z movement.
-		if ( vector.z == 0 )
+		if ( movement.z == 0 )
 		{
 			this.guiEnable += Time.deltaTime;
 			this.startTime += Time.deltaTime;

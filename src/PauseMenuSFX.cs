@@ -24,38 +24,38 @@ public class PauseMenuSFX : MonoBehaviour
 		if ( gameSoundSavedVar == 0 )
 		{
 			soundOnOffToggleBTN.SetToggleState("on");
-			GameObject[] gameObjs = GameObject.FindGameObjectsWithTag("Sound");
-			foreach ( GameObject current in gameObjs )
+			GameObject[] soundObjects = GameObject.FindGameObjectsWithTag("Sound");
+			foreach ( GameObject soundObject in soundObjects )
 			{
-				current.audio.mute = false;
+				soundObject.audio.mute = false;
 			}
 		}
 		if ( gameSoundSavedVar == 1 )
 		{
 			soundOnOffToggleBTN.SetToggleState("off");
-			GameObject[] gameObjs2 = GameObject.FindGameObjectsWithTag("Sound");
-			foreach ( GameObject current2 in gameObjs2 )
+			GameObject[] soundObjects = GameObject.FindGameObjectsWithTag("Sound");
+			foreach ( GameObject soundObject in soundObjects )
 			{
-				current2.audio.mute = true;
+				soundObject.audio.mute = true;
 			}
 		}
 		gameSoundFXSavedVar = PlayerPrefs.GetInt("GameSoundFXMute");
 		if ( gameSoundFXSavedVar == 0 )
 		{
 			soundFXOnOffToggleBTN.SetToggleState("on");
-			GameObject[] gameObjs3 = GameObject.FindGameObjectsWithTag("SoundFX");
-			foreach ( GameObject current3 in gameObjs3 )
+			GameObject[] soundFXObjects = GameObject.FindGameObjectsWithTag("SoundFX");
+			foreach ( GameObject soundFXObject in soundFXObjects )
 			{
-				current3.audio.mute = false;
+				soundFXObject.audio.mute = false;
 			}
 		}
 		if ( gameSoundFXSavedVar == 1 )
 		{
 			soundFXOnOffToggleBTN.SetToggleState("off");
-			GameObject[] gameObjs4 = GameObject.FindGameObjectsWithTag("SoundFX");
-			foreach ( GameObject current4 in gameObjs4 )
+			GameObject[] soundFXObjects = GameObject.FindGameObjectsWithTag("SoundFX");
+			foreach ( GameObject soundFXObject in soundFXObjects )
 			{
-				current4.audio.mute = true;
+				soundFXObject.audio.mute = true;
 			}
 		}
 	}
@@ -69,19 +69,19 @@ public class PauseMenuSFX : MonoBehaviour
 		if ( soundOnOffToggleBTN.StateName == "on" )
 		{
 			PlayerPrefs.SetInt("GameSoundMute", 0);
-			GameObject[] gameObjs = GameObject.FindGameObjectsWithTag("Sound");
-			foreach ( GameObject current in gameObjs )
+			GameObject[] soundObjects = GameObject.FindGameObjectsWithTag("Sound");
+			foreach ( GameObject soundObject in soundObjects )
 			{
-				current.audio.mute = false;
+				soundObject.audio.mute = false;
 			}
 		}
 		if ( soundOnOffToggleBTN.StateName == "off" )
 		{
 			PlayerPrefs.SetInt("GameSoundMute", 1);
-			GameObject[] gameObjs2 = GameObject.FindGameObjectsWithTag("Sound");
-			foreach ( GameObject current2 in gameObjs2 )
+			GameObject[] soundObjects = GameObject.FindGameObjectsWithTag("Sound");
+			foreach ( GameObject soundObject in soundObjects )
 			{
-				current2.audio.mute = true;
+				soundObject.audio.mute = true;
 			}
 		}
 	}
@@ -94,19 +94,19 @@ public class PauseMenuSFX : MonoBehaviour
 		if ( soundFXOnOffToggleBTN.StateName == "on" )
 		{
 			PlayerPrefs.SetInt("GameSoundFXMute", 0);
-			GameObject[] gameObjs = GameObject.FindGameObjectsWithTag("SoundFX");
-			foreach ( GameObject current in gameObjs )
+			GameObject[] soundFXObjects = GameObject.FindGameObjectsWithTag("SoundFX");
+			foreach ( GameObject soundFXObject in soundFXObjects )
 			{
-				current.audio.mute = false;
+				soundFXObject.audio.mute = false;
 			}
 		}
 		if ( soundFXOnOffToggleBTN.StateName == "off" )
 		{
 			PlayerPrefs.SetInt("GameSoundFXMute", 1);
-			GameObject[] gameObjs2 = GameObject.FindGameObjectsWithTag("SoundFX");
-			foreach ( GameObject current2 in gameObjs2 )
+			GameObject[] soundFXObjects = GameObject.FindGameObjectsWithTag("SoundFX");
+			foreach ( GameObject soundFXObject in soundFXObjects )
 			{
-				current2.audio.mute = true;
+				soundFXObject.audio.mute = true;
 			}
 		}
 	}
